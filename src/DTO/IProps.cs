@@ -1,6 +1,13 @@
 namespace Beldezo.Net.Client.Protocol.DTO
 {
     /// <summary>
+    /// Marker carried by every props type.
+    /// </summary>
+    public interface IProps
+    {
+    }
+
+    /// <summary>
     /// Separates props that are fixed at creation from props that can be changed later.
     /// </summary>
     public interface IProps<out TImmutable, out TMutableType> : IProps
