@@ -1,8 +1,11 @@
+using System.Text.Json.Serialization;
+
 namespace Beldezo.Net.Client.Protocol.DTO
 {
     /// <summary>
-    /// Marker carried by every props type.
+    /// Marker carried by every props type; written as its runtime type.
     /// </summary>
+    [JsonConverter(typeof(RuntimeTypeConverter<IProps>))]
     public interface IProps
     {
     }

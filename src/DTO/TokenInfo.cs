@@ -1,11 +1,11 @@
 namespace Beldezo.Net.Client.Protocol.DTO
 {
     /// <summary>
-    /// Properties have no setters, so deserialized values stay default.
+    /// One inventory entry: a token id and the amount held, as a string.
     /// </summary>
     public class TokenInfo
     {
-        public int TokenId { get; }
-        public string Amount { get; }
+        public int TokenId { get; set; }
+        public string Amount { get; set; }
     }
 }

@@ -1,11 +1,11 @@
 namespace Beldezo.Net.Client.Protocol.RequestAndResponse.Player
 {
     /// <summary>
-    /// PlayerId has no setter, so deserialization leaves it null.
+    /// The id that the service gave the new player.
     /// </summary>
     public class PlayerCreateResponse
     {
-        public string PlayerId { get; }
+        public string PlayerId { get; set; }
 
         public PlayerCreateResponse()
         {

@@ -1,11 +1,11 @@
 namespace Beldezo.Net.Client.Protocol.RequestAndResponse.Player
 {
     /// <summary>
-    /// PlayerId has no setter, so deserialization leaves it null.
+    /// PlayerId is null when the service knows no player by that unique id.
     /// </summary>
     public class PlayerGetIdResponse
     {
-        public string PlayerId { get; }
+        public string PlayerId { get; set; }
 
         public PlayerGetIdResponse()
         {

@@ -3,11 +3,11 @@ using Beldezo.Net.Client.Protocol.DTO;
 namespace Beldezo.Net.Client.Protocol.RequestAndResponse.Template
 {
     /// <summary>
-    /// TemplateId has no setter, so deserialization leaves it at zero.
+    /// The id that the service gave the new template.
     /// </summary>
     public class TemplateCreateResponse
     {
-        public int TemplateId { get; }
+        public int TemplateId { get; set; }
 
         public TemplateCreateResponse()
         {
