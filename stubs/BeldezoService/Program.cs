@@ -112,8 +112,7 @@ class ServiceState
         return _templates.Values
             .Where(t => filter == null || t.Name.Contains(filter, StringComparison.OrdinalIgnoreCase))
             .Skip(start)
-            .Take(limit)
-            .ToList();
+            .Take(limit);
     }
 
     public List<int> Mint(TokenMintBody body)
@@ -206,7 +205,7 @@ class StoredToken(int id, int templateId, string playerId)
 /// </summary>
 class RefusedException(string message) : Exception(message);
 
-record PlayerCreateBody(string UniqueId, JsonNode? UserData);
+record PlayerCreateBody(string UniqueId);
 record TemplateCreateBody(string Name, string Cap, string Type, JsonObject? Props);
 record TemplateMutateBody(int TemplateId, JsonObject? Props);
 record MintObject(int TokenId, JsonNode? Props);
