@@ -9,6 +9,6 @@ namespace Beldezo.Net.Client.Protocol.Operations
     public class TemplateGetOperation : IOperation<TemplateGetRequest, TemplateGetResponse>
     {
         public string Path => "template/get";
-        public HttpMethod Method => System.Net.Http.HttpMethod.Get;
+        public HttpMethod Method => HttpMethod.Get;
     }
 }
